@@ -1,0 +1,18 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public class MenuWin : MonoBehaviour
+{
+    public Text pontua;
+    public GameObject winScreen;
+    public void GoToMenu()
+    {
+        SceneManager.LoadScene("Menu");
+    }
+    void Update()
+    {
+        // Refreshes every frame from a Player on this same object.
+        pontua.text = GetComponent<Player>().points.ToString();
+    }
+}
