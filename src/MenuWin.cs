@@ -9,6 +9,7 @@ public class MenuWin : MonoBehaviour
     public void GoToMenu()
     {
         SceneManager.LoadScene("Menu");
+        Time.timeScale = 1f;
     }
     void Update()
     {

@@ -108,5 +108,6 @@ public class GameTests
         Assert.True(Telephone().GetComponent<AudioSource>().mute);
         Assert.True(Player().GetComponent<AudioSource>().mute);
         Assert.StartsWith("Menu:", Run("click GoToMenu"));
+        Assert.Equal(1f, Time.timeScale);
     }
 }
