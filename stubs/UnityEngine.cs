@@ -180,7 +180,7 @@ namespace UnityEngine
             Time.deltaTime = seconds * Time.timeScale;
             foreach (GameObject gameObject in objects.ToArray())
             {
-                foreach (MonoBehaviour script in gameObject.components.OfType<MonoBehaviour>().ToArray())
+                foreach (MonoBehaviour script in gameObject.components.OfType<MonoBehaviour>())
                 {
                     if (!gameObject.activeSelf || !objects.Contains(gameObject))
                     {
