@@ -22,7 +22,6 @@ public static class Program
         }
     }
 
-    // Runs one line; returns the scene and its active objects.
     public static string Run(string line)
     {
         string[] words = line.Split(' ');

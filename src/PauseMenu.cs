@@ -50,6 +50,7 @@ public class PauseMenu : MonoBehaviour
     public void LoadMenu()
     {
         SceneManager.LoadScene("Menu");
+        GameIsPaused = false;
         // Restores the scale so the menu scene does not open frozen.
         Time.timeScale = 1f;
     }

@@ -83,6 +83,9 @@ public class GameTests
     public void EscapePausesThenRestarts()
     {
         Run("load GameBase");
+        Run("key Escape");
+        Assert.StartsWith("Menu:", Run("click LoadMenu"));
+        Run("load GameBase");
         Player first = Player();
         Run("key Escape");
         Assert.True(Find("Pause").activeSelf);
@@ -91,8 +94,6 @@ public class GameTests
         Assert.NotSame(first, Player());
         Assert.Equal(1f, Time.timeScale);
         Assert.False(PauseMenu.GameIsPaused);
-        Assert.StartsWith("Menu:", Run("click LoadMenu"));
-        Run("load GameBase");
         Run("click QuitGame");
         Assert.True(Application.hasQuit);
     }
