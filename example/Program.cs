@@ -102,7 +102,7 @@ public static class Program
         score.pontos = score.gameoverscreen.AddComponent<Text>();
         pause.pauseMenuUI = Blank("Pause");
 
-        for (int n = 1; n <= 3; n++)
+        for (int n = 1; n <= telephone.nOtherPoits; n++)
         {
             GameObject panel = new GameObject("Panel" + n);
             panel.tag = n.ToString();
